@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace NorsaBex.DrareVan.Mui
+{
+    public class MuiPreload
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace NorsaBex.DrareVan.Themes
+{
+    public class ThemeManagerPreload
+    {
+    }
+}
