@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Text.Json;
+using NorsaBex.DrareVan.Data.Interfaces;
+using NorsaBex.DrareVan.Models;
+using NorsaBex.DrareVan.Services.Logger;
+using NorsaBex.MsiAppInstaller;
+using NorsaBex.MsiAppInstaller.Models;
+
+namespace NorsaBex.DrareVan.Data.DataProviders
+{
+    /// <summary>
+    /// Reads and saves the Dock's settings file; without one every first-time flag is true.
+    /// </summary>
+    public class DockLoadingSettingsProvider : IRepository<DockLoadingSettings>
+    {
+        string SettingsFile => Path.Combine(AppInstallConstants.GetRootFolderForInstall(SettingsModel.InstallAppsInProgramData,
+            Environment.SpecialFolderOption.Create), AppInstallConstants.FolderDockTools, "DockLoadingSettings.json");
+
+        public DockLoadingSettings Load()
+        {
+            try
+            {
+                if (File.Exists(SettingsFile))
+                {
+                    return JsonSerializer.Deserialize<DockLoadingSettings>(File.ReadAllText(SettingsFile));
+                }
+            }
+            catch (Exception ex)
+            {
+                LoggerInternal.WriteLine("ErrId:0c8b7d3e91a24f6d8e5a2b4c6d7e8f90\nCould not read the Dock's settings", ex, 1);
+            }
+
+            return new DockLoadingSettings();
+        }
+
+        public void Save(DockLoadingSettings item)
+        {
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
+                File.WriteAllText(SettingsFile, JsonSerializer.Serialize(item));
+            }
+            catch (Exception ex)
+            {
+                LoggerInternal.WriteLine("ErrId:4e2a9c1b7d3f4e8a9b6c5d4e3f2a1b0c\nCould not save the Dock's settings", ex, 1);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace NorsaBex.DrareVan.Data.Interfaces
+{
+    public interface IViewModel
+    {
+    }
+}

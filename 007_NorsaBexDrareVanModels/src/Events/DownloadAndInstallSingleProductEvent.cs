@@ -1,0 +1,8 @@
+using Prism.Events;
+
+namespace NorsaBex.DrareVan.Events
+{
+    public class DownloadAndInstallSingleProductEvent : PubSubEvent<DownloadAndInstallSingleProductEventArgs>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorsaBex.DrareVan.Events
+{
+    public class DownloadAndInstallSingleProductEventArgs
+    {
+        public string ProductName { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorsaBex.DrareVan.Events
+{
+    public class ErrorOccuredEventArgs
+    {
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorsaBex.DrareVan.Events
+{
+    public class ShowMessageEventArgs
+    {
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NorsaBex.DrareVan.Models
+{
+    public enum AppActivationStatus
+    {
+        Unlicensed,
+        Activated,
+        NetworkLicense
+    }
+}

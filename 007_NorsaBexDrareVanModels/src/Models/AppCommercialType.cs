@@ -1,0 +1,11 @@
+namespace NorsaBex.DrareVan.Models
+{
+    public enum AppCommercialType
+    {
+        Free,
+        FreeForEvaluation,
+        Purchasable,
+        Purchased,
+        ReadOnlyFeature
+    }
+}

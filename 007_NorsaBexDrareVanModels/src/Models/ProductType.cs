@@ -1,0 +1,8 @@
+namespace NorsaBex.DrareVan.Models
+{
+    public enum ProductType
+    {
+        Features,
+        Suite
+    }
+}

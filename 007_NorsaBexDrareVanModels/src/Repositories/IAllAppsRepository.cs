@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using NorsaBex.DrareVan.Models;
+
+namespace NorsaBex.DrareVan.Repositories
+{
+    public interface IAllAppsRepository
+    {
+        List<ProductModel> AllProducts { get; }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using NorsaBex.MsiAppInstaller;
+using NorsaBex.MsiAppInstaller.Models;
+
+namespace NorsaBex.DrareVan.Services.Logger
+{
+    /// <summary>
+    /// Appends lines, and the exceptions that come with them, to the Dock's log file.
+    /// </summary>
+    public static class LoggerInternal
+    {
+        private static readonly object Sync = new object();
+
+        public static void WriteLine(string message, Exception exception = null, int level = 0)
+        {
+            try
+            {
+                var folder = Path.Combine(AppInstallConstants.GetRootFolderForInstall(SettingsModel.InstallAppsInProgramData,
+                    Environment.SpecialFolderOption.Create), AppInstallConstants.FolderDockTools);
+                Directory.CreateDirectory(folder);
+                lock (Sync)
+                {
+                    File.AppendAllText(Path.Combine(folder, "Dock.log"),
+                        $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} [{level}] {message}{(exception != null ? Environment.NewLine + exception : "")}{Environment.NewLine}");
+                }
+            }
+            catch
+            {
+                // The log must never break the Dock.
+            }
+        }
+    }
+}
