@@ -1,9 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using NorsaBex.DrareVan.Data;
+using NorsaBex.DrareVan.Services.Logger;
 using NorsaBex.DrareVan.Models;
-using NorsaBex.DrareVan.Repository;
+using NorsaBex.DrareVan.Repositories;
 
 
 namespace NorsaBex.DrareVan.Activation

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Controls;
-using NorsaBex.DrareVan.Data;
+using NorsaBex.DrareVan.Services.Logger;
 
 namespace NorsaBex.DrareVan.Activation
 {

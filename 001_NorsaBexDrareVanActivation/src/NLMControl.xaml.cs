@@ -1,6 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
-using NorsaBex.DrareVan.Data;
+using NorsaBex.DrareVan.Services.Logger;
 
 namespace NorsaBex.DrareVan.Activation;
 

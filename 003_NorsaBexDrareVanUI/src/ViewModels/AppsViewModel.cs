@@ -18,6 +18,7 @@ using NorsaBex.DrareVan.Themes;
 using NorsaBex.DrareVan.UI.Controllers;
 using NorsaBex.DrareVan.UI.ViewModels.Notification;
 using Constants = NorsaBex.DrareVan.Models.Constants;
+using Logger = NorsaBex.DrareVan.Services.Logger;
 
 namespace NorsaBex.DrareVan.UI.ViewModels {
     public partial class AppsViewModel : ModelBase, IViewModel

@@ -1,0 +1,9 @@
+using NorsaBex.DrareVan.Models;
+
+namespace NorsaBex.DrareVan.Activation
+{
+    public interface IActivationViewModel
+    {
+        void SetAppActivationStatus(ProductModel product);
+    }
+}

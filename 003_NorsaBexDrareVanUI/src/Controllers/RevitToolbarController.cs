@@ -1,0 +1,6 @@
+namespace NorsaBex.DrareVan.UI.Controllers
+{
+    public class RevitToolbarController
+    {
+    }
+}
