@@ -1,0 +1,71 @@
+using System.Globalization;
+using System.Windows;
+using Autodesk.Revit.UI;
+using NorsaBex.DrareVan.Activation;
+using NorsaBex.DrareVan.Data.DataProviders;
+using NorsaBex.DrareVan.Events;
+using NorsaBex.DrareVan.Mui;
+using NorsaBex.DrareVan.Repositories;
+using NorsaBex.DrareVan.Services.Installation;
+using NorsaBex.DrareVan.Themes;
+using NorsaBex.DrareVan.UI.Controllers;
+using NorsaBex.DrareVan.UI.ViewModels;
+using NorsaBex.DrareVan.UI.Views;
+using NorsaBex.MsiAppInstaller;
+using Prism.Events;
+
+namespace NorsaBex.DrareVan.UI
+{
+    /// <summary>
+    /// The Dock's entry point: Revit creates it and calls OnStartup once, at its own start.
+    /// </summary>
+    public class DockApplication : IExternalApplication
+    {
+        public Result OnStartup(UIControlledApplication application)
+        {
+            AppInstallConstants.CurrentRevitVersion = application.VersionNumber;
+
+            var appsPaneTitle = MuiHelper.TranslateText("titleDockPane", "IXSATO Dock");
+            ConfigAppDomain.SetDockVendorDomainValue();
+            ConfigAppDomain.SetSmartDockVendorPanelName(appsPaneTitle);
+            ConfigAppDomain.SetDesiredLanguage(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+
+            var eventAggregator = new EventAggregator();
+            var activationViewModel = new ActivationViewModel();
+            var allAppsRepository = new AllAppsRepository();
+            var appsViewModel = new AppsViewModel(allAppsRepository, eventAggregator, new RevitEventsController(application),
+                new RevitToolbarController(), activationViewModel, new DockUpdateController(allAppsRepository),
+                new DockLoadingSettingsProvider());
+            var appDownloader = new AppDownloader(eventAggregator);
+
+            eventAggregator.GetEvent<DownloadAndInstallSingleProductEvent>().Subscribe(args =>
+                appDownloader.DownloadSingleProduct(appsViewModel.GetProductByName(null, args.ProductName), false));
+            eventAggregator.GetEvent<ReloadAllProductsEvent>().Subscribe(() =>
+            {
+                appsViewModel.ResetAppProductsList();
+                eventAggregator.GetEvent<ReloadAllAppsEvent>().Publish();
+            });
+            eventAggregator.GetEvent<ShowMessageEvent>().Subscribe(args => MessageBox.Show(args.Message, appsPaneTitle));
+            eventAggregator.GetEvent<ErrorOccuredEvent>().Subscribe(args => MessageBox.Show(args.Message, appsPaneTitle));
+
+            // Once Revit runs, the view is loaded again, now with the features' ribbon menus.
+            application.ApplicationInitialized += (sender, uiApplication) => eventAggregator.GetEvent<ReloadAllAppsEvent>().Publish();
+
+            application.RegisterDockablePane(appsPaneTitle, Themed(new AppsView { DataContext = appsViewModel }));
+            application.RegisterDockablePane(MuiHelper.TranslateText("titleLicenseManager", "License manager"),
+                Themed(new LicenseManagerControl { DataContext = activationViewModel }));
+            return Result.Succeeded;
+        }
+
+        public Result OnShutdown(UIControlledApplication application)
+        {
+            return Result.Succeeded;
+        }
+
+        static FrameworkElement Themed(FrameworkElement element)
+        {
+            ThemeManager.ApplyTheme(element, ThemeManager.SelectedTheme);
+            return element;
+        }
+    }
+}
