@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Windows;
 using Autodesk.Revit.UI;
@@ -47,6 +48,7 @@ namespace NorsaBex.DrareVan.UI
             });
             eventAggregator.GetEvent<ShowMessageEvent>().Subscribe(args => MessageBox.Show(args.Message, appsPaneTitle));
             eventAggregator.GetEvent<ErrorOccuredEvent>().Subscribe(args => MessageBox.Show(args.Message, appsPaneTitle));
+            eventAggregator.GetEvent<OpenViewEvent>().Subscribe(OpenView);
 
             // Once Revit runs, the view is loaded again, now with the features' ribbon menus.
             application.ApplicationInitialized += (sender, uiApplication) => eventAggregator.GetEvent<ReloadAllAppsEvent>().Publish();
@@ -60,6 +62,16 @@ namespace NorsaBex.DrareVan.UI
         public Result OnShutdown(UIControlledApplication application)
         {
             return Result.Succeeded;
+        }
+
+        /// <summary>
+        /// Opens the product page that AppsViewModel chose, in a window of its own.
+        /// </summary>
+        static void OpenView(OpenViewEventArgs args)
+        {
+            FrameworkElement view = args.ViewModelType == typeof(ProductDetailViewModel) ? new ProductDetailView() : new InactiveProductView();
+            view.DataContext = Activator.CreateInstance(args.ViewModelType, args.Pack, args.PackGroup);
+            new Window { Title = args.Pack.Name, Content = Themed(view), Width = 800, Height = 600 }.Show();
         }
 
         static FrameworkElement Themed(FrameworkElement element)
