@@ -65,10 +65,12 @@ namespace NorsaBex.DrareVan.UI
         }
 
         /// <summary>
-        /// Opens the product page that AppsViewModel chose, in a window of its own.
+        /// Opens the product page that AppsViewModel chose, in a window of its own. An event that
+        /// names no view model type opens nothing.
         /// </summary>
         static void OpenView(OpenViewEventArgs args)
         {
+            if (args.ViewModelType == null) return;
             FrameworkElement view = args.ViewModelType == typeof(ProductDetailViewModel) ? new ProductDetailView() : new InactiveProductView();
             view.DataContext = Activator.CreateInstance(args.ViewModelType, args.Pack, args.PackGroup);
             new Window { Title = args.Pack.Name, Content = Themed(view), Width = 800, Height = 600 }.Show();
