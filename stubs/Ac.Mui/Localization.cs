@@ -3,12 +3,16 @@
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.CompilerServices;
 
 namespace Ac.Mui
 {
     public static class Localization
     {
-        public static string GetString(Assembly assembly, string key, string defaultValue, CultureInfo culture, bool toUpper, bool noDefault)
+        /// <summary>
+        /// The Dock passes no culture (the current UI culture is taken) and false for both flags.
+        /// </summary>
+        public static string GetString(Assembly assembly, string key, string defaultValue, CultureInfo culture, bool flag1, bool flag2)
         {
             foreach (var name in assembly.GetManifestResourceNames())
             {
@@ -21,11 +25,13 @@ namespace Ac.Mui
             return defaultValue ?? key;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetString(string key, string defaultValue)
         {
             return GetString(Assembly.GetCallingAssembly(), key, defaultValue, null, false, false);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetString(string key)
         {
             return GetString(Assembly.GetCallingAssembly(), key, null, null, false, false);

@@ -9,8 +9,7 @@ namespace Autodesk.Revit.UI
 {
     public enum Result
     {
-        Succeeded,
-        Failed
+        Succeeded
     }
 
     public interface IExternalApplication

@@ -30,7 +30,7 @@ namespace NorsaBex.DockUtilities
             }
             catch (Exception ex)
             {
-                LoggerInternal.WriteLine("ErrId:5b0f2d6c8e0a4f57a1c3d9e7b2f4a618\nCould not delete file\n" + path, ex, 1);
+                LoggerInternal.WriteLine("ErrId:f63e40d382e14fa0ab16f7e28779ec00\nCould not delete file\n" + path, ex, 1);
             }
         }
     }

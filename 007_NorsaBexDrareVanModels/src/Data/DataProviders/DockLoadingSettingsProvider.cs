@@ -28,7 +28,7 @@ namespace NorsaBex.DrareVan.Data.DataProviders
             }
             catch (Exception ex)
             {
-                LoggerInternal.WriteLine("ErrId:0c8b7d3e91a24f6d8e5a2b4c6d7e8f90\nCould not read the Dock's settings", ex, 1);
+                LoggerInternal.WriteLine("ErrId:4b362a48d6724266893f55a92d172cea\nCould not read the Dock's settings", ex, 1);
             }
 
             return new DockLoadingSettings();
@@ -43,7 +43,7 @@ namespace NorsaBex.DrareVan.Data.DataProviders
             }
             catch (Exception ex)
             {
-                LoggerInternal.WriteLine("ErrId:4e2a9c1b7d3f4e8a9b6c5d4e3f2a1b0c\nCould not save the Dock's settings", ex, 1);
+                LoggerInternal.WriteLine("ErrId:03f3234b9be74cfbb69046d82e135c5f\nCould not save the Dock's settings", ex, 1);
             }
         }
     }
