@@ -5,6 +5,7 @@ using Autodesk.Revit.UI;
 using NorsaBex.DrareVan.Activation;
 using NorsaBex.DrareVan.Data.DataProviders;
 using NorsaBex.DrareVan.Events;
+using NorsaBex.DrareVan.Models.ExtensionMethods;
 using NorsaBex.DrareVan.Mui;
 using NorsaBex.DrareVan.Repositories;
 using NorsaBex.DrareVan.Services.Installation;
@@ -40,7 +41,13 @@ namespace NorsaBex.DrareVan.UI
             var appDownloader = new AppDownloader(eventAggregator);
 
             eventAggregator.GetEvent<DownloadAndInstallSingleProductEvent>().Subscribe(args =>
-                appDownloader.DownloadSingleProduct(appsViewModel.GetProductByName(null, args.ProductName), false));
+            {
+                // A click asks for the whole product; AppDownloader's own rule still picks by licence and status.
+                var product = appsViewModel.GetProductByName(null, args.ProductName);
+                if (product == null) return;
+                foreach (var app in product.GetSingleApps(false)) app.IsSelectedForInstall = true;
+                appDownloader.DownloadSingleProduct(product, false);
+            });
             eventAggregator.GetEvent<ReloadAllProductsEvent>().Subscribe(() =>
             {
                 appsViewModel.ResetAppProductsList();
