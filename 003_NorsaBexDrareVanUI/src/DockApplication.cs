@@ -48,6 +48,11 @@ namespace NorsaBex.DrareVan.UI
                 foreach (var app in product.GetSingleApps(false)) app.IsSelectedForInstall = true;
                 appDownloader.DownloadSingleProduct(product, false);
             });
+            // The installed apps are marked for uninstall; DisplayProductDetails then asks for a Revit restart.
+            eventAggregator.GetEvent<UninstallProductEvent>().Subscribe(args =>
+            {
+                foreach (var app in args.Product.GetSingleApps(true)) app.Uninstall = true;
+            });
             eventAggregator.GetEvent<ReloadAllProductsEvent>().Subscribe(() =>
             {
                 appsViewModel.ResetAppProductsList();
