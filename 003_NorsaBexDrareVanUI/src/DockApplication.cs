@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows;
+using System.Windows.Controls;
 using Autodesk.Revit.UI;
 using NorsaBex.DrareVan.Activation;
 using NorsaBex.DrareVan.Data.DataProviders;
@@ -11,6 +12,7 @@ using NorsaBex.DrareVan.Repositories;
 using NorsaBex.DrareVan.Services.Installation;
 using NorsaBex.DrareVan.Themes;
 using NorsaBex.DrareVan.UI.Controllers;
+using NorsaBex.DrareVan.UI.Utils;
 using NorsaBex.DrareVan.UI.ViewModels;
 using NorsaBex.DrareVan.UI.Views;
 using NorsaBex.MsiAppInstaller;
@@ -61,6 +63,12 @@ namespace NorsaBex.DrareVan.UI
             eventAggregator.GetEvent<ShowMessageEvent>().Subscribe(args => MessageBox.Show(args.Message, appsPaneTitle));
             eventAggregator.GetEvent<ErrorOccuredEvent>().Subscribe(args => MessageBox.Show(args.Message, appsPaneTitle));
             eventAggregator.GetEvent<OpenViewEvent>().Subscribe(OpenView);
+            eventAggregator.GetEvent<ShowWelcomeDataTestEvent>().Subscribe(() =>
+            {
+                var browser = new WebBrowser();
+                WebBrowserHelper.SetBindableSource(browser, AppStoreSourceConstants.GetIntroUrl());
+                new Window { Title = appsPaneTitle, Content = Themed(browser), Width = 800, Height = 600 }.Show();
+            });
 
             // Once Revit runs, the view is loaded again, now with the features' ribbon menus.
             application.ApplicationInitialized += (sender, uiApplication) => eventAggregator.GetEvent<ReloadAllAppsEvent>().Publish();
