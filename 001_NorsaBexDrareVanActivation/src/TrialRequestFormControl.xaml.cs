@@ -23,7 +23,7 @@ namespace NorsaBex.DrareVan.Activation
                 if (e.Uri.IsAbsoluteUri)
                 {
                     System.Diagnostics.Process.Start(
-                        new System.Diagnostics.ProcessStartInfo(e.Uri.AbsoluteUri));
+                        new System.Diagnostics.ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                     // This is set only after a successful start, and any exception is discarded,
                     // so the event stays unhandled.
                     e.Handled = true;
