@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using NorsaBex.MsiAppInstaller.Models;
 
 namespace NorsaBex.MsiAppInstaller
 {
@@ -12,6 +14,12 @@ namespace NorsaBex.MsiAppInstaller
         public const string FolderDockTools = "DockTools";
 
         public const string PackIconFolder = "PackIcons";
+
+        /// <summary>
+        /// The Dock's own folder under the install root: its log and its settings file.
+        /// </summary>
+        public static string DockToolsFolder => Path.Combine(
+            GetRootFolderForInstall(SettingsModel.InstallAppsInProgramData, Environment.SpecialFolderOption.Create), FolderDockTools);
 
         /// <summary>
         /// The folder the Dock installs into: the machine's ProgramData or the user's roaming

@@ -5,7 +5,6 @@ using NorsaBex.DrareVan.Data.Interfaces;
 using NorsaBex.DrareVan.Models;
 using NorsaBex.DrareVan.Services.Logger;
 using NorsaBex.MsiAppInstaller;
-using NorsaBex.MsiAppInstaller.Models;
 
 namespace NorsaBex.DrareVan.Data.DataProviders
 {
@@ -14,8 +13,7 @@ namespace NorsaBex.DrareVan.Data.DataProviders
     /// </summary>
     public class DockLoadingSettingsProvider : IRepository<DockLoadingSettings>
     {
-        string SettingsFile => Path.Combine(AppInstallConstants.GetRootFolderForInstall(SettingsModel.InstallAppsInProgramData,
-            Environment.SpecialFolderOption.Create), AppInstallConstants.FolderDockTools, "DockLoadingSettings.json");
+        string SettingsFile => Path.Combine(AppInstallConstants.DockToolsFolder, "DockLoadingSettings.json");
 
         public DockLoadingSettings Load()
         {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using NorsaBex.MsiAppInstaller;
-using NorsaBex.MsiAppInstaller.Models;
 
 namespace NorsaBex.DrareVan.Services.Logger
 {
@@ -16,8 +15,7 @@ namespace NorsaBex.DrareVan.Services.Logger
         {
             try
             {
-                var folder = Path.Combine(AppInstallConstants.GetRootFolderForInstall(SettingsModel.InstallAppsInProgramData,
-                    Environment.SpecialFolderOption.Create), AppInstallConstants.FolderDockTools);
+                var folder = AppInstallConstants.DockToolsFolder;
                 Directory.CreateDirectory(folder);
                 lock (Sync)
                 {
