@@ -67,7 +67,7 @@ namespace NorsaBex.DrareVan.UI
             {
                 var browser = new WebBrowser();
                 WebBrowserHelper.SetBindableSource(browser, AppStoreSourceConstants.GetIntroUrl());
-                new Window { Title = appsPaneTitle, Content = Themed(browser), Width = 800, Height = 600 }.Show();
+                ShowWindow(appsPaneTitle, browser);
             });
 
             // Once Revit runs, the view is loaded again, now with the features' ribbon menus.
@@ -93,7 +93,12 @@ namespace NorsaBex.DrareVan.UI
             if (args.ViewModelType == null) return;
             FrameworkElement view = args.ViewModelType == typeof(ProductDetailViewModel) ? new ProductDetailView() : new InactiveProductView();
             view.DataContext = Activator.CreateInstance(args.ViewModelType, args.Pack, args.PackGroup);
-            new Window { Title = args.Pack.Name, Content = Themed(view), Width = 800, Height = 600 }.Show();
+            ShowWindow(args.Pack.Name, view);
+        }
+
+        static void ShowWindow(string title, FrameworkElement content)
+        {
+            new Window { Title = title, Content = Themed(content), Width = 800, Height = 600 }.Show();
         }
 
         static FrameworkElement Themed(FrameworkElement element)
