@@ -14,12 +14,10 @@ namespace NorsaBex.DrareVan.Services
     /// </summary>
     public class DockableMenuLoader
     {
-        private IEventAggregator _eventAggregator;
         private UIApplication _uiApp;
 
         public DockableMenuLoader(IEventAggregator eventAggregator, UIApplication uiApp)
         {
-            _eventAggregator = eventAggregator;
             _uiApp = uiApp;
         }
 

@@ -10,13 +10,11 @@ namespace NorsaBex.DrareVan.UI.ViewModels.Notification
     /// </summary>
     public class GeneralNotificationViewModel : NotificationViewModel
     {
-        private IEventAggregator _eventAggregator;
         private IRepository<DockLoadingSettings> _settingsRepository;
 
         public GeneralNotificationViewModel(IEventAggregator eventAggregator, IRepository<DockLoadingSettings> settingsRepository)
             : base(MuiHelper.TranslateText("messageWelcomeToDock", "Welcome to the Dock! Browse, install and activate your Revit tools here."))
         {
-            _eventAggregator = eventAggregator;
             _settingsRepository = settingsRepository;
         }
 

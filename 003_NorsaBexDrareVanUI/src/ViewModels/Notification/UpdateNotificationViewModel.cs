@@ -8,12 +8,9 @@ namespace NorsaBex.DrareVan.UI.ViewModels.Notification
     /// </summary>
     public class UpdateNotificationViewModel : NotificationViewModel
     {
-        private IEventAggregator _eventAggregator;
-
         public UpdateNotificationViewModel(IEventAggregator eventAggregator)
             : base(MuiHelper.TranslateText("messageDockUpdateAvailable", "A new version of the Dock is available."))
         {
-            _eventAggregator = eventAggregator;
         }
     }
 }
