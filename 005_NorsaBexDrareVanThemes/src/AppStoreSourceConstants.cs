@@ -4,7 +4,7 @@ namespace NorsaBex.DrareVan.Themes
 
     public class AppStoreSourceConstants
     {
-        private static string AppStoreSourceUrl = "http://api.dock.example/public/vendors/";
+        private static string AppStoreSourceUrl = "https://api.dock.example/public/vendors/";
 
         public static string SupportRequestUrl = "http://vendor-site.example/v1/products/dock/support";
 
@@ -52,7 +52,7 @@ namespace NorsaBex.DrareVan.Themes
         public static string GetLicenseAgreementUrl()
         {
             var vendorValue = ThemeManager.GetVendorValue();
-            // This one is built on the https base, unlike the other vendor addresses here.
+            // This one is built on AppStorePublic, the other vendor addresses on AppStoreSourceUrl.
             return $"{AppStorePublic}{vendorValue}/agreement";
         }
 

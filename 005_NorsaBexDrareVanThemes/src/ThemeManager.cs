@@ -3,6 +3,7 @@ namespace NorsaBex.DrareVan.Themes
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Runtime.CompilerServices;
     using System.Windows;
 
     /// <summary>
@@ -13,9 +14,9 @@ namespace NorsaBex.DrareVan.Themes
     {
         /// <summary>
         /// Keyed by the application or control a theme was merged into, so applying again can first
-        /// remove the dictionary merged last time.
+        /// remove the dictionary merged last time. Weak keys, so a closed window can still be collected.
         /// </summary>
-        private static readonly IDictionary<System.Windows.Threading.DispatcherObject, ResourceDictionary>
+        private static readonly ConditionalWeakTable<System.Windows.Threading.DispatcherObject, ResourceDictionary>
             CurrentThemes;
 
         /// <summary>
@@ -70,7 +71,7 @@ namespace NorsaBex.DrareVan.Themes
             // was never called.
             _selectedTheme = IxsatoAu;
 
-            CurrentThemes = new Dictionary<System.Windows.Threading.DispatcherObject, ResourceDictionary>();
+            CurrentThemes = new ConditionalWeakTable<System.Windows.Threading.DispatcherObject, ResourceDictionary>();
             LoadedThemes = new Dictionary<string, ResourceDictionary>();
             // Same instance as MyThemes. Replacing AvailableThemes through its setter changes
             // which themes ApplyTheme accepts.
@@ -267,7 +268,7 @@ namespace NorsaBex.DrareVan.Themes
                 if (newTheme != null)
                 {
                     resources.MergedDictionaries.Add(newTheme);
-                    CurrentThemes[@object] = newTheme;
+                    CurrentThemes.AddOrUpdate(@object, newTheme);
                 }
             }
         }
