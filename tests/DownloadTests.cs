@@ -70,6 +70,24 @@ namespace NorsaBex.DrareVan.Tests
         }
 
         [Fact]
+        public async Task CancelDuringDownload_EndsTheDownloadWithoutRetrying()
+        {
+            using var server = new TestServer { Slow = true };
+            var product = new ProductModel { Name = "Cancelled" };
+            product.Features.Add(App(server, "cancel.msi"));
+            server.Files["/cancel.msi"] = new byte[200000];
+            var events = new EventAggregator();
+            var errors = new List<string>();
+            events.GetEvent<ErrorOccuredEvent>().Subscribe(e => errors.Add(e.Message));
+            int cancels = 0;
+            events.GetEvent<DownloadProgressChangedEvent>().Subscribe(e => { if (Interlocked.Increment(ref cancels) == 1) events.GetEvent<CancelDownloadEvent>().Publish(); });
+
+            Assert.Empty(await new AppDownloader(events).DownloadSingleProduct(product, false));
+            Assert.Equal(1, server.Requests);
+            Assert.Contains("Operation cancelled by user", errors);
+        }
+
+        [Fact]
         public async Task InstallerAnswering404_EndsInErrorAndNoApps()
         {
             using var server = new TestServer();

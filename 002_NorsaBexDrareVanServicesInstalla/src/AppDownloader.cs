@@ -303,11 +303,14 @@ namespace NorsaBex.DrareVan.Services.Installation
                     catch (WebException ex)
                     {
                         LoggerInternal.WriteLine($"ErrId:03cc6e6ffacc469d93999b181cd7d51b\nDownload app web exception - {app} failure. Attempt nr.:{attempt}", ex, 1);
+                        // A cancelled download is not tried again: the caller reports it.
+                        if (ex.Status == WebExceptionStatus.RequestCanceled) throw;
                         await Task.Delay(500);
                     }
                     catch (Exception ex)
                     {
                         LoggerInternal.WriteLine($"ErrId:03cc6e6ffacc469d93999b181cd7d51a\nDownload app - {app} failure. Attemtp nr.:{attempt}", ex, 1);
+                        if (ex is OperationCanceledException) throw;
                     }
 
                 }
