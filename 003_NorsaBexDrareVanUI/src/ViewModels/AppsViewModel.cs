@@ -365,10 +365,9 @@ namespace NorsaBex.DrareVan.UI.ViewModels {
                         {
                             product = SelectedProductGroup;
 
-                            // Here ProductGuid is filled with the group name, not its Guid.
                             _eventAggregator.GetEvent<AddToRecentlyUsedProductsEvent>().Publish(new AddToRecentlyUsedProductsEventArgs()
                             {
-                                ProductGuid = SelectedProductGroup.Name,
+                                ProductGuid = SelectedProductGroup.Guid,
                                 ProductName = SelectedProductGroup.Name,
                                 ProductAppShortName = SelectedProductGroup.AppShortName
                             });
