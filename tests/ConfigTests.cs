@@ -1,3 +1,6 @@
+using System.Collections;
+using System.Linq;
+using System.Resources;
 using NorsaBex.DrareVan.Themes;
 using Xunit;
 
@@ -18,6 +21,19 @@ namespace NorsaBex.DrareVan.Tests
             Assert.Equal("ZALTEZA", ConfigAppDomain.GetValue(ConfigAppDomain.SmartDockVendorDomainKey, "x"));
             Assert.Equal("True", ConfigAppDomain.GetValue(ConfigAppDomain.SmartDockAllowMetricsDomainKey, "x"));
             Assert.Equal("d", ConfigAppDomain.GetValue("NeverSetKey", "d"));
+        }
+
+        [Fact]
+        public void VendorDictionaries_LieWhereThemeManagersPackUrisLookForThem()
+        {
+            // ThemeManager loads "/NorsaBex.DrareVan.Themes;component/<vendor>/VendorInfo.xaml",
+            // which WPF finds as "<vendor>/vendorinfo.baml" among the assembly's resources.
+            var themes = typeof(ConfigAppDomain).Assembly;
+            using var reader = new ResourceReader(themes.GetManifestResourceStream("NorsaBex.DrareVan.Themes.g.resources"));
+            var names = reader.Cast<DictionaryEntry>().Select(e => (string)e.Key).ToList();
+
+            Assert.Contains("zalteza/vendorinfo.baml", names);
+            Assert.Equal(22, names.Count(n => n.EndsWith("/vendorinfo.baml") && n.Count(c => c == '/') == 1));
         }
     }
 }
