@@ -134,7 +134,6 @@ namespace NorsaBex.DrareVan.Services.Installation
         async Task<List<AppModel>> DownloadAppsInternalAsync()
         {
             List<AppModel> downloadedSuccesfully = new List<AppModel>();
-            AppModel app = null;
             if (!_appsForDownload.IsNullOrEmptyIList())
             {
                 string tempFolder = InputOutputUtils.GetTemporaryPath();
@@ -147,9 +146,8 @@ namespace NorsaBex.DrareVan.Services.Installation
 
                     if (Directory.Exists(tempFolder))
                     {
-                        foreach (var item in _appsForDownload)
+                        foreach (var app in _appsForDownload)
                         {
-                            app = item;
                             if (!string.IsNullOrEmpty(app.InstallerUrl))
                             {
                                 LoggerInternal.WriteLine($"MessageId:47dda8cb64cf4ec3ba23b11995b839a5: Downloading app: {app}");
@@ -250,7 +248,7 @@ namespace NorsaBex.DrareVan.Services.Installation
                         _client.Headers.Add("RevitVersion", Constants.DockConstant.CurrentRevitVersion);
                         _client.Headers.Add("DockVersion", Constants.DockConstant.DockVersion);
 
-                        _client.DownloadFileCompleted += new AsyncCompletedEventHandler(OnDownloadCompleted);
+                        _client.DownloadFileCompleted += OnDownloadCompleted;
 
                         string url = app.InstallerUrl;
                         try
@@ -334,20 +332,19 @@ namespace NorsaBex.DrareVan.Services.Installation
                         _client.Headers.Add("RevitVersion", Constants.DockConstant.CurrentRevitVersion);
                         _client.Headers.Add("DockVersion", Constants.DockConstant.DockVersion);
 
-                        _client.DownloadFileCompleted += new AsyncCompletedEventHandler(OnDownloadCompleted);
+                        _client.DownloadFileCompleted += OnDownloadCompleted;
 
-                        string url2 = url;
                         try
                         {
 
-                            if (!object.Equals(WebRequest.DefaultWebProxy.GetProxy(new Uri(url2)), url2))
+                            if (!object.Equals(WebRequest.DefaultWebProxy.GetProxy(new Uri(url)), url))
                             {
-                                var proxy = new WebProxy(WebRequest.DefaultWebProxy.GetProxy(new Uri(url2)), false);
+                                var proxy = new WebProxy(WebRequest.DefaultWebProxy.GetProxy(new Uri(url)), false);
                                 proxy.Credentials = CredentialCache.DefaultNetworkCredentials;
                                 _client.Proxy = proxy;
                             }
                         }
-                        catch { };
+                        catch { }
 
                         string installerLocation = product.Name + ".png";
                         string fullPathToIcon = Path.Combine(iconPackFolder, installerLocation);
