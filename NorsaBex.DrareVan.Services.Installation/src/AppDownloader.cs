@@ -266,8 +266,8 @@ namespace NorsaBex.DrareVan.Services.Installation
                             LoggerInternal.WriteLine($"ErrId:4851f3deb54e418c844289f1bc029e74\nDownload app - {app} failure", ex, 1);
                         }
 
-                        string installerLocation = Path.GetFileName(url);
-                        string fullPathToInstaller = Path.Combine(tempFolder, installerLocation);
+                        string installerFileName = Path.GetFileName(url);
+                        string fullPathToInstaller = Path.Combine(tempFolder, installerFileName);
 
 
                         // Ensure there is no other file
@@ -346,8 +346,8 @@ namespace NorsaBex.DrareVan.Services.Installation
                         }
                         catch { }
 
-                        string installerLocation = product.Name + ".png";
-                        string fullPathToIcon = Path.Combine(iconPackFolder, installerLocation);
+                        string iconFileName = product.Name + ".png";
+                        string fullPathToIcon = Path.Combine(iconPackFolder, iconFileName);
 
                         // Ensure there is no other file
                         if (InputOutputUtils.FileExists(fullPathToIcon))
