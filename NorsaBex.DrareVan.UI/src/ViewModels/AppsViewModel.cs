@@ -262,7 +262,7 @@ namespace NorsaBex.DrareVan.UI.ViewModels {
                 }
                 catch (Exception ex)
                 {
-                    Logger.LoggerInternal.WriteLine($"ErrId:{"9b0b61d1-546f-4399-917e-772ce5a7c10e"}\nUnexpected error occurred\nWhen opening web page on default web browser\n{openUrl}", ex);
+                    Logger.LoggerInternal.WriteLine($"ErrId:9b0b61d1-546f-4399-917e-772ce5a7c10e\nUnexpected error occurred\nWhen opening web page on default web browser\n{openUrl}", ex);
                 }
                 return;
             }
@@ -560,7 +560,7 @@ namespace NorsaBex.DrareVan.UI.ViewModels {
                     }
                     catch (Exception ex)
                     {
-                        Logger.LoggerInternal.WriteLine($"ErrId:{"d01770df4f514a279f3c4d614f0af596"}\nUnexpected error occurred", ex);
+                        Logger.LoggerInternal.WriteLine("ErrId:d01770df4f514a279f3c4d614f0af596\nUnexpected error occurred", ex);
                     }
                 }
             }
